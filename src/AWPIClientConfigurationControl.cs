@@ -200,6 +200,11 @@ namespace SelvoVan.AWPIConfiguration.AWPIClientConfiguration
         /// </summary>
         private Guid uniqueId = Guid.Empty;
 
+        /// <summary>
+        /// Was a new object created (true) or an existing object edited (false)?
+        /// </summary>
+        private bool newObject;
+
         #endregion
 
         public AWPIClientConfigurationControl()
@@ -303,6 +308,7 @@ namespace SelvoVan.AWPIConfiguration.AWPIClientConfiguration
         /// </summary>
         public void SetAsNewObject()
         {
+            newObject = true;
         }
 
         /// <summary>
@@ -310,8 +316,8 @@ namespace SelvoVan.AWPIConfiguration.AWPIClientConfiguration
         /// </summary>
         public bool NewObject
         {
-            // The result is always false, because SetAsNewObject records nothing.
-            get { return false; }
+            // False until the settings form calls SetAsNewObject.
+            get { return newObject; }
         }
 
         #endregion
