@@ -78,8 +78,9 @@ namespace SelvoVan.AWPIConfiguration.AWPIClientConfiguration.Tests
                 }
                 Assert.False(worker.IsAlive);
                 Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
-                Assert.Equal(config.UniqueId, control.GetConfigurationFromControl().UniqueId);
-                Assert.Equal("Worker", control.GetConfigurationFromControl().Name);
+                AWPIBaseConfiguration.AWPIBaseConfiguration read = control.GetConfigurationFromControl();
+                Assert.Equal(config.UniqueId, read.UniqueId);
+                Assert.Equal("Worker", read.Name);
             }
         }
 
