@@ -215,15 +215,17 @@ namespace SelvoVan.AWPIConfiguration.AWPIClientConfiguration
 
         private void buttonBrowseObjectLibraryDirectory_Click(object sender, EventArgs e)
         {
-            // The dialog is not disposed here, and a cancelled dialog leaves the current folder
-            // text unchanged.
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.ShowNewFolderButton = true;
-            if (dlg.ShowDialog() == DialogResult.OK)
+            // The dialog is disposed when it closes, and a cancelled dialog leaves the current
+            // folder text unchanged.
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                // Setting the text raises TextChanged, which reports a settings change just as
-                // typing would.
-                textBoxObjectLibraryDirectory.Text = dlg.SelectedPath;
+                dlg.ShowNewFolderButton = true;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // Setting the text raises TextChanged, which reports a settings change just as
+                    // typing would.
+                    textBoxObjectLibraryDirectory.Text = dlg.SelectedPath;
+                }
             }
         }
 
